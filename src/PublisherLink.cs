@@ -21,6 +21,7 @@ namespace ads
             RegistryKey key = Registry.LocalMachine.OpenSubKey("SOFTWARE\\WOW6432Node\\Clients\\StartMenuInternet");
             if (key == null) key = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Clients\\StartMenuInternet");
             string[] browserKeys = key.GetSubKeyNames();
+            key.Close();
             // Array.IndexOf compares exactly and case-sensitively, so only these exact subkey
             // names count as installed.
             chrome = Array.IndexOf(browserKeys, "Google Chrome") >= 0;
