@@ -66,7 +66,7 @@ namespace ads
             this.Controls.Add(this.pb);
             this.Name = "PublisherLink";
             this.Size = new System.Drawing.Size(212, 19);
-            this.Load += new System.EventHandler(this.JalleTixLink_Load);
+            this.Load += new System.EventHandler(this.PublisherLink_Load);
             ((System.ComponentModel.ISupportInitialize)(this.pb)).EndInit();
             this.ResumeLayout(false);
 

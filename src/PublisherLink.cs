@@ -79,7 +79,7 @@ namespace ads
         {
             openPublisherLink(publisherLink);
         }
-        private void JalleTixLink_Load(object sender, EventArgs e)
+        private void PublisherLink_Load(object sender, EventArgs e)
         {
             // A publisher not listed here leaves publisherLink empty.
             switch (publisher)
